@@ -1,0 +1,72 @@
+// Stand-in for Unity's UI, event and TextMesh Pro pieces the game calls: Image, Button (the host
+// wires its onClick), UnityEvent/UnityAction, EventTrigger and pointer data, TextMeshProUGUI.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+        public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in listeners.ToArray()) call(arg0); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public enum EventTriggerType { PointerDown = 2, PointerUp = 3, PointerClick = 4 }
+
+    public class BaseEventData { }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left = 0, Right = 1, Middle = 2 }
+        public InputButton button = InputButton.Left;
+    }
+
+    public class EventTrigger : MonoBehaviour
+    {
+        public class TriggerEvent : Events.UnityEvent<BaseEventData> { }
+
+        public class Entry
+        {
+            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        public List<Entry> triggers = new List<Entry>();
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public void SetNativeSize() { }
+    }
+
+    public class Button : Behaviour
+    {
+        public Events.UnityEvent onClick = new Events.UnityEvent();
+    }
+}
+
+namespace TMPro
+{
+    public class TextMeshProUGUI : UnityEngine.Behaviour
+    {
+        public string text = "";
+    }
+}
