@@ -118,7 +118,7 @@ namespace UnityEngine
                         foreach (EventTrigger.Entry entry in trigger.triggers.ToArray())
                             if (entry.eventID == type) entry.callback.Invoke(data);
             UI.Button button = go.GetComponent<UI.Button>();
-            if (button != null && go.activeInHierarchy) button.onClick.Invoke();
+            if (button != null && button.isActiveAndEnabled) button.Click();
             RunSeconds(0.5f);
             return true;
         }

@@ -87,9 +87,11 @@ namespace UnityEngine
             return null;
         }
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type type)
         {
-            T c = new T();
+            Component c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
             EngineHost.Refresh(this);

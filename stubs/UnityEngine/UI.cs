@@ -1,5 +1,5 @@
 // Stand-in for Unity's UI, event and TextMesh Pro pieces the game calls: Image, Button (the host
-// wires its onClick), UnityEvent/UnityAction, EventTrigger and pointer data, TextMeshProUGUI.
+// sets its onClick), UnityEvent/UnityAction, EventTrigger and pointer data, TextMeshProUGUI.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -57,9 +57,13 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
+    /// <summary>Its onClick as the scene sets it: one method of a component, copied with a prefab.</summary>
     public class Button : Behaviour
     {
-        public Events.UnityEvent onClick = new Events.UnityEvent();
+        public Component target;
+        public string methodName;
+
+        public void Click() { EngineHost.FindMethod(target.GetType(), methodName, 0).Invoke(target, null); }
     }
 }
 
