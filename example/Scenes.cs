@@ -124,7 +124,7 @@ public static class Scenes
         for (int n = 1; n <= 10; n++)
         {
             GameObject room = Tree("-Room" + n, rooms[n - 1]);
-            room.AddComponent(Type.GetType("Room" + n + "Controller"));
+            room.AddComponent(typeof(GameManager).Assembly.GetType("Room" + n + "Controller"));
         }
         Animated(Find("Room5", "BossCat").AddComponent<BossCatR5AnimationController>(), "Move", At(0f, "StartAnimation"), At(1.5f, "EndAnimation"));
         Animated(Find("Room8", "StatueVenusHead1").AddComponent<StatueHeadAnimationController>(), "Move", At(0f, "StartAnimation"), At(1.5f, "EndAnimation"));
@@ -162,7 +162,7 @@ public static class Scenes
     static GameObject Detail(string name, string children)
     {
         GameObject detail = Tree("Detail" + name, children + (children.Length > 0 ? ", " : "") + "ButtonBatsu");
-        detail.AddComponent(Type.GetType("Detail" + (name == "EscapeDooeQuest" ? "EscapeDoorQuest" : name) + "Controller"));
+        detail.AddComponent(typeof(GameManager).Assembly.GetType("Detail" + (name == "EscapeDooeQuest" ? "EscapeDoorQuest" : name) + "Controller"));
         if (name == "FenceQuest")
             for (int i = 1; i <= 2; i++)
             {
