@@ -17,7 +17,6 @@ public static class Host
         EngineHost.Reset();
         IronSource.Reset();
         IMobileSdkAdsUnityPlugin.Reset();
-        OneSignal.Reset();
         Initializer.isInitialized = false;
         AdController.watchMovie = false;
         UserData.selectedItem = 0;
