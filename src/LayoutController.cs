@@ -16,7 +16,7 @@ public class LayoutController : MonoBehaviour
     IEnumerator ActiveLayout()
     {
         yield return null;
-        yield return StartCoroutine(OnActiveLayout());
+        yield return OnActiveLayout();
     }
 
     public virtual IEnumerator OnActiveLayout()

@@ -16,7 +16,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public Vector3(float x, float y) : this(x, y, 0f) { }
 
-        public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -115,7 +114,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float deltaTime { get { return EngineHost.FrameSeconds * timeScale; } }
         public static float time { get { return EngineHost.Time; } }
     }
 

@@ -85,8 +85,7 @@ namespace UnityEngine
                 timer.Value();
             }
             foreach (Coroutine c in coroutines.ToArray())
-                if (!c.done && c.resumeFrame <= FrameCount && c.resumeTime <= Time + 0.0001f
-                    && (c.waitingFor == null || c.waitingFor.done)) Step(c);
+                if (c.resumeFrame <= FrameCount && coroutines.Contains(c)) Step(c);
             foreach (Func<bool> animation in animations.ToArray())
                 if (!animation()) animations.Remove(animation);
 
@@ -319,13 +318,13 @@ namespace UnityEngine
         }
 
         /// <summary>Runs action once, delay seconds from now, in the frame's timer phase.</summary>
-        public static void AddTimer(float delay, Action action)
+        static void AddTimer(float delay, Action action)
         {
             timers.Add(new KeyValuePair<float, Action>(Time + delay, action));
         }
 
         /// <summary>Adds a per-frame step to the tween and animation phase; it runs while it returns true.</summary>
-        public static void AddAnimation(Func<bool> step) { animations.Add(step); }
+        internal static void AddAnimation(Func<bool> step) { animations.Add(step); }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -337,22 +336,17 @@ namespace UnityEngine
 
         static void Step(Coroutine c)
         {
-            c.waitingFor = null;
             while (c.stack.Count > 0)
             {
                 IEnumerator top = c.stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
-                catch (Exception e) { c.done = true; coroutines.Remove(c); throw new Exception(c.owner.GetType().Name + " coroutine: " + e.Message, e); }
+                catch (Exception e) { coroutines.Remove(c); throw new Exception(c.owner.GetType().Name + " coroutine: " + e.Message, e); }
                 if (!more) { c.stack.Pop(); continue; }
-                object y = top.Current;
-                if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
-                if (y is WaitForSeconds wait) { c.resumeTime = Time + wait.seconds; c.resumeFrame = FrameCount + 1; return; }
-                if (y is Coroutine other) { c.waitingFor = other; c.resumeFrame = FrameCount + 1; return; }
+                if (top.Current is IEnumerator nested) { c.stack.Push(nested); continue; }
                 c.resumeFrame = FrameCount + 1;
                 return;
             }
-            c.done = true;
             coroutines.Remove(c);
         }
     }
