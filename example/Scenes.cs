@@ -144,7 +144,7 @@ public static class Scenes
             "ButtonBack=OnClickButtonBack", "ButtonTutorial=OpenPopupTutorial" })
             Wire(Find(canvas, button.Split('=')[0]), hint, button.Split('=')[1]);
         foreach (Transform page in canvas.transform)
-            if (page.Find("ButtonMenu") != null) Wire(page.Find("ButtonMenu").gameObject, hint, "ShowHintMenu");
+            if (Find(page.gameObject, "ButtonMenu") != null) Wire(Find(page.gameObject, "ButtonMenu"), hint, "ShowHintMenu");
         hint.popup = Tree("Popup", "");
     }
 

@@ -31,7 +31,7 @@ namespace UnityEngine
 
         public static string SceneName { get; private set; }
         public static bool Online = true;
-        public static int FrameCount { get; private set; }
+        static int frameCount;
         public static float Time { get; private set; }
 
         /// <summary>The root objects of the loaded scene, then those kept by DontDestroyOnLoad.</summary>
@@ -46,7 +46,7 @@ namespace UnityEngine
         {
             roots.Clear(); kept.Clear(); coroutines.Clear(); timers.Clear(); animations.Clear();
             pendingDestroy.Clear(); prefabs.Clear();
-            pendingScene = null; SceneName = null; Online = true; FrameCount = 0; Time = 0f;
+            pendingScene = null; SceneName = null; Online = true; frameCount = 0; Time = 0f;
             UnityEngine.Time.timeScale = 1f;
         }
 
@@ -64,7 +64,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            FrameCount++;
+            frameCount++;
             Time += FrameSeconds;
             if (pendingScene != null) LoadPendingScene();
 
@@ -85,7 +85,7 @@ namespace UnityEngine
                 timer.Value();
             }
             foreach (Coroutine c in coroutines.ToArray())
-                if (c.resumeFrame <= FrameCount && coroutines.Contains(c)) Step(c);
+                if (c.resumeFrame <= frameCount && coroutines.Contains(c)) Step(c);
             foreach (Func<bool> animation in animations.ToArray())
                 if (!animation()) animations.Remove(animation);
 
@@ -344,7 +344,7 @@ namespace UnityEngine
                 catch (Exception e) { coroutines.Remove(c); throw new Exception(c.owner.GetType().Name + " coroutine: " + e.Message, e); }
                 if (!more) { c.stack.Pop(); continue; }
                 if (top.Current is IEnumerator nested) { c.stack.Push(nested); continue; }
-                c.resumeFrame = FrameCount + 1;
+                c.resumeFrame = frameCount + 1;
                 return;
             }
             coroutines.Remove(c);

@@ -22,10 +22,8 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         public static Object Instantiate(Object original)
         {
@@ -128,9 +126,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
     }
 
     public class Behaviour : Component
@@ -175,13 +171,6 @@ namespace UnityEngine
             if (newParent != null) newParent.children.Add(this);
             else if (!go.isAsset) EngineHost.roots.Add(go);
             EngineHost.Refresh(go);
-        }
-
-        public Transform Find(string childName)
-        {
-            foreach (Transform child in children)
-                if (child.name == childName) return child;
-            return null;
         }
     }
 
