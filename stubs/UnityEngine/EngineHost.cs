@@ -286,7 +286,7 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToArray()) Refresh(child.gameObject);
         }
 
-        internal static MethodInfo FindMethod(Type type, string name, int parameterCount)
+        static MethodInfo FindMethod(Type type, string name, int parameterCount)
         {
             string key = type.FullName + "." + name + "/" + parameterCount;
             MethodInfo m;
@@ -298,22 +298,22 @@ namespace UnityEngine
             return m;
         }
 
-        static void Call(Behaviour b, string method, params object[] args)
+        /// <summary>Calls the target's method of that name, of any visibility; false when it has none.</summary>
+        internal static bool Call(object target, string method, params object[] args)
         {
-            MethodInfo m = FindMethod(b.GetType(), method, args.Length);
-            if (m == null) return;
-            try { m.Invoke(b, args.Length == 0 ? null : args); }
-            catch (TargetInvocationException e) { throw new Exception(b.GetType().Name + "." + method + ": " + e.InnerException.Message, e.InnerException); }
+            MethodInfo m = FindMethod(target.GetType(), method, args.Length);
+            if (m == null) return false;
+            try { m.Invoke(target, args.Length == 0 ? null : args); }
+            catch (TargetInvocationException e) { throw new Exception(target.GetType().Name + "." + method + ": " + e.InnerException.Message, e.InnerException); }
+            return true;
         }
 
         internal static void AddInvoke(MonoBehaviour owner, string methodName, float delay)
         {
             AddTimer(delay, () =>
             {
-                if (owner.destroyed) return;
-                MethodInfo m = FindMethod(owner.GetType(), methodName, 0);
-                if (m == null) Debug.Log("Invoke: no method " + methodName + " on " + owner.GetType().Name);
-                else m.Invoke(owner, null);
+                if (!owner.destroyed && !Call(owner, methodName))
+                    Debug.Log("Invoke: no method " + methodName + " on " + owner.GetType().Name);
             });
         }
 

@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -99,18 +98,11 @@ namespace UnityEngine
             return null;
         }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null); }
-
-        public void SendMessage(string methodName, object value)
+        public void SendMessage(string methodName)
         {
             bool received = false;
             foreach (Component c in components.ToArray())
-            {
-                MethodInfo m = EngineHost.FindMethod(c.GetType(), methodName, value == null ? 0 : 1);
-                if (m == null) continue;
-                received = true;
-                m.Invoke(c, value == null ? null : new[] { value });
-            }
+                received |= EngineHost.Call(c, methodName);
             if (!received) Debug.Log("SendMessage " + methodName + " has no receiver on " + name);
         }
     }

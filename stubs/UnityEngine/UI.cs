@@ -55,7 +55,7 @@ namespace UnityEngine.UI
         public Component target;
         public string methodName;
 
-        public void Click() { EngineHost.FindMethod(target.GetType(), methodName, 0).Invoke(target, null); }
+        public void Click() { EngineHost.Call(target, methodName); }
     }
 }
 
