@@ -29,9 +29,9 @@ public class GameManager : MonoBehaviour
 
 	// 続きのテキストで貰えるアイテム（data: 取得フラグ）
 	static readonly Dictionary<string, EventData> giftEvents = new Dictionary<string, EventData>() {
-		{ "UseItemEarringContinuation1", new EventData { data = "GetItemRoomKey", itemGet = true, getItemNumber = (int)ItemData.ItemID.RoomKey } },
-		{ "UseItemMangaContinuation1", new EventData { data = "GetItemVoiceMachine", itemGet = true, getItemNumber = (int)ItemData.ItemID.VoiceMachine } },
-		{ "UseItemCandyContinuation1", new EventData { data = "GetItemWrench", itemGet = true, getItemNumber = (int)ItemData.ItemID.Wrench } },
+		{ "UseItemEarringContinuation1", new EventData { data = "GetItemRoomKey", getItemNumber = (int)ItemData.ItemID.RoomKey } },
+		{ "UseItemMangaContinuation1", new EventData { data = "GetItemVoiceMachine", getItemNumber = (int)ItemData.ItemID.VoiceMachine } },
+		{ "UseItemCandyContinuation1", new EventData { data = "GetItemWrench", getItemNumber = (int)ItemData.ItemID.Wrench } },
 	};
 
 	ItemSetting itemSetting;
