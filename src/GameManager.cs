@@ -59,6 +59,8 @@ public class GameManager : MonoBehaviour
 			UserData.nowRoomNumber = 0;
 		}
 		UserData.SetFlag("GameStart", true);
+		// 前のシーンで途中になったアニメーションは、もう終わらない
+		UserData.isAnimation = false;
 
 		itemSetting = GameObject.Find("ItemSetting").GetComponent<ItemSetting>();
 		tapTextSetting = GameObject.Find("TapTextSetting").GetComponent<TapTextSetting>();
@@ -108,6 +110,7 @@ public class GameManager : MonoBehaviour
 
 		AdController.HideCompanyBanner();
 		AdController.ShowBottomBanner();
+		AdController.HideRectangleBanner();
 	}
 
 	#region 部屋・矢印・詳細画面

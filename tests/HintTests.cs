@@ -169,5 +169,6 @@ public class HintTests : GameTest
         OpenHints(1);
         Tap("ButtonBack");
         Assert.Equal("GameScene", EngineHost.SceneName);
+        Assert.False(AdController.rectangleBannerView.IsShown);
     }
 }

@@ -284,6 +284,18 @@ public class ItemUseTests : RoomTest
     }
 
     [Fact]
+    public void LeavingForTheHintsDuringTheBossCatsAnimationFreesRoom5()
+    {
+        OpenRoom(5, "ShowStill", "HideStill");
+        Tap("BossCat", "ButtonHint");
+        Wait(0.5f);
+        Tap("ButtonBack");
+        Wait(0.5f);
+        Tap("PictureLeft");
+        Assert.True(OnScreen("DetailHimawari(Clone)"));
+    }
+
+    [Fact]
     public void TheBossCatFadesAwayInRoom4OnlyOnce()
     {
         OpenRoom(4, "BossCatMoveEndR5");
