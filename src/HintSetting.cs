@@ -114,9 +114,109 @@ public class HintSetting : MonoBehaviour
 	};
 
 	/// <summary>
-	/// This table has no entries, so any lookup through it throws KeyNotFoundException.
+	/// The English hints, with the same IDs as hintSetting.
 	/// </summary>
 	private static Dictionary<int, HintSettingBase> hintSetting_Overseas = new Dictionary<int, HintSettingBase> () {
+		{ 1, new HintSettingBase () {
+			hintFirst = "Open the shutter.",
+			hintSecond = "The shutter has buttons on it. Look at their shapes and colors.",
+			answer = "The answer is \"Down, Up, Down, Down, Up, Up\"."
+		} },
+		{ 2, new HintSettingBase () {
+			hintFirst = "Solve the puzzle of the cat figurine.",
+			hintSecond = "The eyes of the cat figurine in TICKET change shape. " +
+				"Four places change in all.",
+			answer = "The notches in the pole in front of it are the answer. Turn the slits to \"Left, Right, Down, Down\"."
+		} },
+		{ 3, new HintSettingBase () {
+			hintFirst = "Play the capsule toy machine.",
+			hintSecond = "What do you need to play the capsule toy machine?",
+			answer = "Use the Coin. Give the item that comes out to the cat in Cafe."
+		} },
+		{ 4, new HintSettingBase () {
+			hintFirst = "Solve the puzzle behind the poster.",
+			hintSecond = "The puzzle behind the poster needs codes from two places. " +
+				"One is on the poster, the other on a pole in TICKET.",
+			answer = "Tap the top of the second pole from the left in TICKET and a code appears. The answer is \"3456\"."
+		} },
+		{ 5, new HintSettingBase () {
+			hintFirst = "Hear out the girl with the hair ornament.",
+			hintSecond = "The girl seems to have lost her earring. It is small, so did it slip into a narrow gap?",
+			answer = "Get the \"Mop\" from the sunflower painting, and search under the shelf with the flowers on it."
+		} },
+		{ 6, new HintSettingBase () {
+			hintFirst = "Get the Screwdriver.",
+			hintSecond = "The Screwdriver in Cafe is held by a chain. Something to cut it is hidden in closet. " +
+				"Look for it.",
+			answer = "Zoom in on the frame leaning against the shelf, and look closely at the shelf's post."
+		} },
+		{ 7, new HintSettingBase () {
+			hintFirst = "Use the Screwdriver somewhere.",
+			hintSecond = "Wasn't there a place where a Screwdriver could be used?",
+			answer = "The wooden board of the bookshelf in SHOP."
+		} },
+		{ 8, new HintSettingBase () {
+			hintFirst = "Solve the puzzle of the shelf with the vase.",
+			hintSecond = "For the puzzle of the shelf with the vase, look at the color of the center button. " +
+				"The code is in a painting in closet.",
+			answer = "Tap the cat's paw in the flower painting and new flowers appear. " +
+			"Press the places shown in the figure below. Press the red places and then the center button, and the puzzle turns to the green one."
+		} },
+		{ 9, new HintSettingBase () {
+			hintFirst = "Solve the puzzle of the box in closet.",
+			hintSecond = "The box on the shelf in closet is answered from the paintings' descriptions. " +
+				"To solve it you also need a code that is somewhere else.",
+			answer = "The code was in the notebook on the bookshelf in SHOP. The answer is \"1973\"."
+		} },
+		{ 10, new HintSettingBase () {
+			hintFirst = "Solve the puzzle of the pedestal in front of the security lasers.",
+			hintSecond = "This puzzle needs two items. " +
+				"First, use the \"Card Key\" on top of the pedestal. " +
+				"Also, the Screwdriver can now take off more things, so look for them.",
+			answer = "The name plate of the painting behind the Monyai statue, to its right, comes off. Use the \"Glass Plate\" on the pedestal's buttons. " +
+				"The answer: press every button under the \"H\"."
+		} },
+		{ 11, new HintSettingBase () {
+			hintFirst = "Solve the puzzle of the bookshelf in SHOP.",
+			hintSecond = "The \"Night Vision Scope\" from Tutan-nyamen sees in the dark. " +
+				"Was there a dark place on one of the stone statues on show?",
+			answer = "Use it on the Monyai statue's left nostril. Look at the cups at the Z position: " +
+			"the answer is \"Blue, Yellow, Blue, Yellow\"."
+		} },
+		{ 12, new HintSettingBase () {
+			hintFirst = "Hear out the stone head.",
+			hintSecond = "The statue next to it seems troubled too.",
+			answer = "Use the Plaster Glue on the body, then tap the head."
+		} },
+		{ 13, new HintSettingBase () {
+			hintFirst = "Something appeared when the stone head moved away.",
+			hintSecond = "Look at all the colors. What has every one of these colors?",
+			answer = "The painting of cats gathering on a moonlit night. The answer is \"Blue: 4, Green: 3, Black: 1, Yellow: 3, Red: 4\"."
+		} },
+		{ 14, new HintSettingBase () {
+			hintFirst = "Put the pots on the shelf in the right places.",
+			hintSecond = "This puzzle needs two codes. " +
+				"One is the \"Scrap of Paper\" you get by using the Mop on the Monyai statue's right nostril. " +
+				"For the other, use the \"Solvent\" somewhere.",
+			answer = "Use the \"Solvent\" on the stain on the wall in closet. The answer is below."
+		} },
+		{ 15, new HintSettingBase () {
+			hintFirst = "Hear out the thinking cat.",
+			hintSecond = "It seems troubled. It is short of sugar.",
+			answer = "Give it the Candy."
+		} },
+		{ 16, new HintSettingBase () {
+			hintFirst = "Turn on the power of the panel beside the door.",
+			hintSecond = "Take out the lid's screws with the \"Hex Wrench\". The wires don't seem to be connected.",
+			answer = "The \"Charcoal\" is in front of the apple painting in closet. Use it on the wires."
+		} },
+		{ 17, new HintSettingBase () {
+			hintFirst = "Solve the puzzle of the panel beside the door.",
+			hintSecond = "It asks you to choose letters. Find the places of the pictures drawn on the panel. " +
+				"For example, the star is the Monyai statue.",
+			answer = "Inside the Monyai statue's left nostril, the Card Key with a sunflower drawn on it, the door of the shelf with the vase, " +
+				"and the puzzle of the pedestal with only a head hold the codes. The answer is \"ZHOT\"."
+		} }
 	};
 
 	/// <summary>

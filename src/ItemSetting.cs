@@ -246,10 +246,237 @@ public class ItemSetting : MonoBehaviour
 
 
 	/// <summary>
-	/// This table has no entries, so non-Japanese lookups throw KeyNotFoundException until it is
-	/// filled with the same IDs as itemSetting.
+	/// The English entries, with the same IDs and fields as itemSetting.
 	/// </summary>
 	public Dictionary<int, ItemSettingBase> itemSetting_Overseas = new Dictionary<int, ItemSettingBase> () {
+		{1, new ItemSettingBase(){
+				itemNumber = 1,
+				itemName = "Coin",
+				itemText = System.String.Empty,
+				itemImage = "Item_1",
+				itemGetImage = "ItemGet_1",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{2, new ItemSettingBase(){
+				itemNumber = 2,
+				itemName = "Figure",
+				itemText = System.String.Empty,
+				itemImage = "Item_2",
+				itemGetImage = "ItemGet_2",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{3, new ItemSettingBase(){
+				itemNumber = 3,
+				itemName = "Mop",
+				itemText = System.String.Empty,
+				itemImage = "Item_3",
+				itemGetImage = "ItemGet_3",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{4, new ItemSettingBase(){
+				itemNumber = 4,
+				itemName = "Pearl Earring",
+				itemText = System.String.Empty,
+				itemImage = "Item_4",
+				itemGetImage = "ItemGet_4",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{5, new ItemSettingBase(){
+				itemNumber = 5,
+				itemName = "Key",
+				itemText = System.String.Empty,
+				itemImage = "Item_5",
+				itemGetImage = "ItemGet_5",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{6, new ItemSettingBase(){
+				itemNumber = 6,
+				itemName = "Pliers",
+				itemText = System.String.Empty,
+				itemImage = "Item_6",
+				itemGetImage = "ItemGet_6",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{7, new ItemSettingBase(){
+				itemNumber = 7,
+				itemName = "Charcoal",
+				itemText = System.String.Empty,
+				itemImage = "Item_7",
+				itemGetImage = "ItemGet_7",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{8, new ItemSettingBase(){
+				itemNumber = 8,
+				itemName = "Screwdriver",
+				itemText = System.String.Empty,
+				itemImage = "Item_8",
+				itemGetImage = "ItemGet_8",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{9, new ItemSettingBase(){
+				itemNumber = 9,
+				itemName = "Manga",
+				itemText = System.String.Empty,
+				itemImage = "Item_9",
+				itemGetImage = "ItemGet_9",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{10, new ItemSettingBase(){
+				itemNumber = 10,
+				itemName = "Audio Guide",
+				itemText = System.String.Empty,
+				itemImage = "Item_10",
+				itemGetImage = "ItemGet_10",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{11, new ItemSettingBase(){
+				itemNumber = 11,
+				itemName = "Jerky",
+				itemText = System.String.Empty,
+				itemImage = "Item_11",
+				itemGetImage = "ItemGet_11",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{12, new ItemSettingBase(){
+				itemNumber = 12,
+				itemName = "Card Key",
+				itemText = System.String.Empty,
+				itemImage = "Item_12",
+				itemGetImage = "ItemGet_12",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{13, new ItemSettingBase(){
+				itemNumber = 13,
+				itemName = "Scrap of Paper",
+				itemText = System.String.Empty,
+				itemImage = "Item_13",
+				itemGetImage = "ItemGet_13",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{14, new ItemSettingBase(){
+				itemNumber = 14,
+				itemName = "Glass Plate",
+				itemText = System.String.Empty,
+				itemImage = "Item_14",
+				itemGetImage = "ItemGet_14",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{15, new ItemSettingBase(){
+				itemNumber = 15,
+				itemName = "Night Vision Scope",
+				itemText = System.String.Empty,
+				itemImage = "Item_15",
+				itemGetImage = "ItemGet_15",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{16, new ItemSettingBase(){
+				itemNumber = 16,
+				itemName = "Plaster Glue",
+				itemText = System.String.Empty,
+				itemImage = "Item_16",
+				itemGetImage = "ItemGet_16",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{17, new ItemSettingBase(){
+				itemNumber = 17,
+				itemName = "Solvent",
+				itemText = System.String.Empty,
+				itemImage = "Item_17",
+				itemGetImage = "ItemGet_17",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{18, new ItemSettingBase(){
+				itemNumber = 18,
+				itemName = "Candy",
+				itemText = System.String.Empty,
+				itemImage = "Item_18",
+				itemGetImage = "ItemGet_18",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
+		{19, new ItemSettingBase(){
+				itemNumber = 19,
+				itemName = "Hex Wrench",
+				itemText = System.String.Empty,
+				itemImage = "Item_19",
+				itemGetImage = "ItemGet_19",
+				face = System.String.Empty,
+				isSynthesis = false,
+				synthesisNumber = -1,
+				completionNumber = -1
+			}
+		},
 
 	};
 

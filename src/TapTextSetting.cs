@@ -131,6 +131,93 @@ public class TapTextSetting : MonoBehaviour
         // 考考
         this.tapTextSetting_Overseas.Add("QuestClear",new TapTextSettingBase{roomNumber = 0,text = "Correct!",iconImage= string.Empty, se ="answer", continuation = false});
         this.tapTextSetting_Overseas.Add("QuestFailure",new TapTextSettingBase{roomNumber = 0,text = "Miss!!",iconImage= string.Empty, se ="hazure", continuation = false});
+        // 部屋1
+        this.tapTextSetting_Overseas.Add("UseItemFigureBefore",new TapTextSettingBase{roomNumber = 1,text = "Why am I so very cool, I wonder?",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemFigure",new TapTextSettingBase{roomNumber = 1,text = "Now this is cool! As thanks, I'll tell you something good.",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemFigureContinuation1",new TapTextSettingBase{roomNumber = 1,text = "Go and check the poster behind me, meow.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemFigureAfter",new TapTextSettingBase{roomNumber = 1,text = "Go and check the poster behind me, meow.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickSwitch",new TapTextSettingBase{roomNumber = 1,text = "The lights came on.",iconImage= string.Empty, se = "switch", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemPliersBefore",new TapTextSettingBase{roomNumber = 1,text = "It's held by a chain and won't come off.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemDriver",new TapTextSettingBase{roomNumber = 1,text = "Got the Screwdriver.",iconImage= string.Empty, se = "item_get", continuation = false});
+        // 部屋2
+        this.tapTextSetting_Overseas.Add("GetItemCoin",new TapTextSettingBase{roomNumber = 2,text = "Got the Coin.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickSwitchBefore",new TapTextSettingBase{roomNumber = 2,text = "It's pitch dark. I can't see ahead.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        // 部屋3
+        this.tapTextSetting_Overseas.Add("GetItemFigure",new TapTextSettingBase{roomNumber = 3,text = "Got the Figure.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemGlue",new TapTextSettingBase{roomNumber = 3,text = "Got the Plaster Glue.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemManga",new TapTextSettingBase{roomNumber = 3,text = "Got the Manga.",iconImage= string.Empty, se = "item_get", continuation = false});
+        // 部屋4
+        this.tapTextSetting_Overseas.Add("UseItemRoomKeyBefore",new TapTextSettingBase{roomNumber = 4,text = "It seems to be locked.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemRoomKey",new TapTextSettingBase{roomNumber = 4,text = "It's unlocked.",iconImage= string.Empty, se = "key_open", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineSonOfMan",new TapTextSettingBase{roomNumber = 4,text = "A painting by René Magricat, 1964.",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineSonOfManContinuation1",new TapTextSettingBase{roomNumber = 4,text = "They say his friend's face looked like a mandarin orange to him.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UnselectedVoiceMachineMonaLisa",new TapTextSettingBase{roomNumber = 4,text = "So bored, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemMangaBefore",new TapTextSettingBase{roomNumber = 4,text = "I'm bored, meow! Isn't there anything fun, meow?",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemManga",new TapTextSettingBase{roomNumber = 4,text = "The outside world really does have fun things, meow! This is my thanks, meow!",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemMangaContinuation1",new TapTextSettingBase{roomNumber = 4,text = "Received the Audio Guide.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemMangaAfter",new TapTextSettingBase{roomNumber = 4,text = "Super fun, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        // 部屋5
+        this.tapTextSetting_Overseas.Add("GetItemMop",new TapTextSettingBase{roomNumber = 5,text = "Got the Mop.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineHimawari",new TapTextSettingBase{roomNumber = 5,text = "A painting by Nyan Gogh.",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineHimawariContinuation1",new TapTextSettingBase{roomNumber = 5,text = "They say there are seven of them in all.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemMopEarringBefore",new TapTextSettingBase{roomNumber = 5,text = "It's too narrow to get a hand in.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemEarring",new TapTextSettingBase{roomNumber = 5,text = "Got the Pearl Earring.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemJerky",new TapTextSettingBase{roomNumber = 5,text = "Got the Jerky.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UnSelectedJerky",new TapTextSettingBase{roomNumber = 5,text = "There was a suspicious cat, so we caught it, meow!",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemJerkyBefore",new TapTextSettingBase{roomNumber = 5,text = "It'll be tonight's meat, meow~!!",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemJerkyAfter",new TapTextSettingBase{roomNumber = 5,text = "Yummy, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineTribeCat",new TapTextSettingBase{roomNumber = 5,text = "A painting by a Scottish Fold.",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineTribeCatContinuation1",new TapTextSettingBase{roomNumber = 5,text = "They say the three cats liked meat better than fish.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineFootprints",new TapTextSettingBase{roomNumber = 5,text = "A painting by a Munchkin.",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineFootprintsContinuation1",new TapTextSettingBase{roomNumber = 5,text = "A cat meeting shown with paw pads alone.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        // 部屋6
+        this.tapTextSetting_Overseas.Add("UseItemEarringBefore",new TapTextSettingBase{roomNumber = 6,text = "I lost my precious earring...",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemEarring",new TapTextSettingBase{roomNumber = 6,text = "Thank you, meow! Take this as my thanks, meow!",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemEarringContinuation1",new TapTextSettingBase{roomNumber = 6,text = "Received the Key.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemEarringAfter",new TapTextSettingBase{roomNumber = 6,text = "You saved me, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("PotteryQuestClearBefore",new TapTextSettingBase{roomNumber = 6,text = "It won't open.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemCandy",new TapTextSettingBase{roomNumber = 6,text = "Got the Candy.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCardKeyDoorBefore",new TapTextSettingBase{roomNumber = 6,text = "It seems to be locked.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCardKeyDoor",new TapTextSettingBase{roomNumber = 6,text = "It's unlocked.",iconImage= string.Empty, se = "key_open", continuation = false});
+        // 部屋7
+        this.tapTextSetting_Overseas.Add("BoosCatBefore",new TapTextSettingBase{roomNumber = 7,text = "It's too high to reach.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemPliers",new TapTextSettingBase{roomNumber = 7,text = "Got the Pliers.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineFlower",new TapTextSettingBase{roomNumber = 7,text = "A painting by Pinyasso.",iconImage= string.Empty, se = string.Empty, continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineFlowerContinuation1",new TapTextSettingBase{roomNumber = 7,text = "Both are right hands, so they say there were really two cats.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemCardKey",new TapTextSettingBase{roomNumber = 7,text = "Got the Card Key.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemCharcoal",new TapTextSettingBase{roomNumber = 7,text = "Got the Charcoal.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("BoosCatSit",new TapTextSettingBase{roomNumber = 7,text = "Climb on me, meow.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        // 部屋8
+        this.tapTextSetting_Overseas.Add("UseItemGlueBeforeHead",new TapTextSettingBase{roomNumber = 8,text = "I long for a life with a body.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickHeadAfter",new TapTextSettingBase{roomNumber = 8,text = "At last I'm complete, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemSolution",new TapTextSettingBase{roomNumber = 8,text = "Got the Solvent.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCandyBefore",new TapTextSettingBase{roomNumber = 8,text = "I'm short of sugar and can't remember something important.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCandy",new TapTextSettingBase{roomNumber = 8,text = "I remember now! This will help you, so take it with you, meow.",iconImage= string.Empty, se = "shakin", continuation = true});
+        this.tapTextSetting_Overseas.Add("UseItemCandyContinuation1",new TapTextSettingBase{roomNumber = 8,text = "Received the Hex Wrench.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCandyAfter",new TapTextSettingBase{roomNumber = 8,text = "That food just now was so tasty, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        // 部屋9
+        this.tapTextSetting_Overseas.Add("OnClickMoaiFirstTime",new TapTextSettingBase{roomNumber = 9,text = "My nose is itchy, meow. It feels like something is stuck in it, meow.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemMopPaperBefore",new TapTextSettingBase{roomNumber = 9,text = "Something seems to be there, but I can't reach it.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemPaper",new TapTextSettingBase{roomNumber = 9,text = "Got the Scrap of Paper.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineCity",new TapTextSettingBase{roomNumber = 9,text = "There seems to be no description.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemVoiceMachineHouse",new TapTextSettingBase{roomNumber = 9,text = "There seems to be no description.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemGlass",new TapTextSettingBase{roomNumber = 9,text = "Got the Glass Plate.",iconImage= string.Empty, se = "item_get", continuation = false});
+        // 部屋10
+        this.tapTextSetting_Overseas.Add("OnClickLaser",new TapTextSettingBase{roomNumber = 10,text = "The security lasers are in the way. I can't go on.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCardKeyOperationBoard",new TapTextSettingBase{roomNumber = 10,text = "Buttons came out.",iconImage= string.Empty, se = "mono_in", continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemGlass",new TapTextSettingBase{roomNumber = 10,text = "Fitted the Glass Plate.",iconImage= string.Empty, se = "mono_in", continuation = false});
+        this.tapTextSetting_Overseas.Add("ReturnItemGlass",new TapTextSettingBase{roomNumber = 10,text = "Took out the Glass Plate.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemScope",new TapTextSettingBase{roomNumber = 10,text = "Take this with you, meow.",iconImage= string.Empty, se = "item_get", continuation = false});
+        this.tapTextSetting_Overseas.Add("GetItemScopeAfter",new TapTextSettingBase{roomNumber = 10,text = "There's nothing more I can do, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("UseItemCharcoal",new TapTextSettingBase{roomNumber = 10,text = "The power seems to be on.",iconImage= string.Empty, se = "force_in", continuation = false});
+        this.tapTextSetting_Overseas.Add("EscapeDoorQuestClear",new TapTextSettingBase{roomNumber = 10,text = "The door's lock came off, meow!",iconImage= string.Empty, se = "answer", continuation = false});
+        this.tapTextSetting_Overseas.Add("EscapeDoorQuestClearBefore",new TapTextSettingBase{roomNumber = 10,text = "It seems to be locked.",iconImage= string.Empty, se = string.Empty, continuation = false});
+        // 白猫
+        this.tapTextSetting_Overseas.Add("OnClickWhiteCatR1",new TapTextSettingBase{roomNumber = 1,text = "Ex-excuse me, but do you know the way out, meow?",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickWhiteCatR3",new TapTextSettingBase{roomNumber = 3,text = "Looks like we can get out quite easily, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickWhiteCatR4",new TapTextSettingBase{roomNumber = 4,text = "No way, meow~ We really can't get out, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickWhiteCatR9",new TapTextSettingBase{roomNumber = 9,text = "(Won't someone break the door for me, meow...)",iconImage= string.Empty, se = string.Empty, continuation = false});
+        this.tapTextSetting_Overseas.Add("OnClickWhiteCatR10",new TapTextSettingBase{roomNumber = 10,text = "I feel like the museum's things aren't helping us much, meow~",iconImage= string.Empty, se = string.Empty, continuation = false});
     }
 
     /// <summary>

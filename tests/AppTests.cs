@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -60,21 +62,10 @@ public class AppTests : GameTest
     }
 }
 
-/// <summary>A device set to English: the popups reachable from the title and the hint screen.</summary>
+/// <summary>A device set to English: the popups, the game and the hint screen.</summary>
 public class EnglishDeviceTests : GameTest
 {
     public EnglishDeviceTests() : base("en-US") { }
-
-    /// <summary>
-    /// Opens a popup prefab as the hint screen does. On an English device the hint screen itself
-    /// cannot open (its overseas hint table is empty), so its popups are opened here directly.
-    /// </summary>
-    static void OpenPopup(string name)
-    {
-        GameObject popup = (GameObject)Object.Instantiate(Resources.Load("Prefabs/Popup/Popup_" + name));
-        popup.transform.SetParent(GameObject.Find("Popup").transform, false);
-        Wait(0.2f);
-    }
 
     [Fact]
     public void ContinuePopupIsInEnglish()
@@ -105,12 +96,47 @@ public class EnglishDeviceTests : GameTest
     }
 
     [Fact]
+    public void TheGameAndItsHintsPlayInEnglish()
+    {
+        UserData.nowRoomNumber = 7;
+        ContinueGame();
+        Tap("Canvas", "Charcoal");
+        Assert.Equal("Got the Charcoal.", TextOf("TapText"));
+        Assert.Equal("Charcoal", TextOf("ItemName"));
+        Tap("ButtonBatsu", "ButtonHint");
+        Wait(0.5f);
+        Tap("ButtonHintFirst");
+        Assert.Equal("Open the shutter.", TextOf("TextFirst"));
+    }
+
+    [Fact]
     public void VideoPopupsAreInEnglish()
     {
-        OpenPopup("ShowMovie");
+        ContinueGame();
+        Tap("ButtonHint");
+        Wait(0.5f);
+        Tap("ButtonHintSecond");
         Assert.Equal("Read the video and read the tips", TextOf("Text"));
-        Tap("ButtonBatsu");
-        OpenPopup("NoMovie");
+        Play("offline");
+        Tap("ButtonShow");
+        Wait(0.5f);
         Assert.Equal("Please see again later", TextOf("Text"));
+    }
+
+    static IEnumerable<int> HintIDs(string table)
+    {
+        var field = typeof(HintSetting).GetField(table, BindingFlags.NonPublic | BindingFlags.Static);
+        return ((Dictionary<int, HintSettingBase>)field.GetValue(null)).Keys.OrderBy(id => id);
+    }
+
+    /// <summary>A key missing from an overseas table throws on an English device.</summary>
+    [Fact]
+    public void EachOverseasTableHasTheKeysOfItsJapaneseTable()
+    {
+        Assert.Equal(HintIDs("hintSetting"), HintIDs("hintSetting_Overseas"));
+        ItemSetting items = new ItemSetting();
+        Assert.Equal(items.itemSetting.Keys.OrderBy(id => id), items.itemSetting_Overseas.Keys.OrderBy(id => id));
+        TapTextSetting texts = new TapTextSetting();
+        Assert.Equal(texts.tapTextSetting.Keys.OrderBy(id => id), texts.tapTextSetting_Overseas.Keys.OrderBy(id => id));
     }
 }
