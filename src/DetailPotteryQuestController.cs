@@ -126,10 +126,10 @@ public class DetailPotteryQuestController : LayoutController {
 			roomGO["Pottery" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite2.GetSprite ("DetailPotteryQuest_Pottery" + answer[i]);
 		}
 
-		// A piece left raised when the view closed is put back at y = -35, and the selection is
-		// cleared.
+		// A piece left raised when the view closed is put back in its row (y 97 or -205), and the
+		// selection is cleared.
 		if (selectPottery) {
-			selectPotteryTF.localPosition = new Vector3 (selectPotteryTF.localPosition.x, -35, selectPotteryTF.localPosition.z);
+			selectPotteryTF.localPosition = new Vector3 (selectPotteryTF.localPosition.x, selectPotteryNumber <= 4 ? 97 : -205, selectPotteryTF.localPosition.z);
 			selectPottery = false;
 			isEpual = true;
 		}

@@ -95,6 +95,7 @@ public class Room4Controller : LayoutController
         //マンガを使用したら
         if (UserData.GetFlag("UseItemManga"))
         {
+            roomGO["MonaLisaCatSit1"].SetActive(false);
             roomGO["MonaLisaCatSit2"].SetActive(true);
         }
     }

@@ -162,6 +162,7 @@ public class ItemUseTests : RoomTest
         Assert.Equal("音声案内機", TextOf("ItemName"));
         Assert.Equal(new[] { 3, 10 }, Bag);
         Assert.True(Flag("GetItemVoiceMachine"));
+        Assert.False(OnScreen("MonaLisaCatSit1"));
         Tap("ButtonBatsu", "MonaLisaCatSit2");
         Assert.Equal("超おもしろいにゃ～", Said);
     }
