@@ -21,7 +21,7 @@ public class DetailBookShelfQuestController : LayoutController
     /// <summary> 正解 </summary>
     private int[] correctAnswer = { 0, 6, 3, 6, 3 };
     /// <summary> 正誤 </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -103,7 +103,7 @@ public class DetailBookShelfQuestController : LayoutController
 
         // The mismatch flag is cleared here; AnswerCheck only ever sets it to false, so without
         // this a later correct answer would still fail.
-        isEpual = true;
+        isEqual = true;
     }
 
     /// <summary>
@@ -175,7 +175,7 @@ public class DetailBookShelfQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -188,7 +188,7 @@ public class DetailBookShelfQuestController : LayoutController
     /// </summary>
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             // A wrong answer resets every panel and its saved value to 1.

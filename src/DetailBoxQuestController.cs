@@ -23,7 +23,7 @@ public class DetailBoxQuestController : LayoutController {
 	};
 	
 	//判定
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	//--------------------------------------------------
 	
@@ -139,7 +139,7 @@ public class DetailBoxQuestController : LayoutController {
 			roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("DetailBoxQuest_Number" + answer[i]);
 			
 		}
-		isEpual = true;
+		isEqual = true;
 	}
 	
 	//画像をセットする
@@ -190,7 +190,7 @@ public class DetailBoxQuestController : LayoutController {
 		// Checks slot 0 as well, which is always 0 and matches the correct code.
 		for (int i = 0; i <= answer.Length - 1; i++) {
 			if (!correctAnswer[i].Equals (answer[i])) {
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
@@ -201,7 +201,7 @@ public class DetailBoxQuestController : LayoutController {
 	//正解後の処理
 	private void AnswerJudge () {
 
-		if (!isEpual) {
+		if (!isEqual) {
 			gameManager.ShowTapText ("QuestFailure");
 			Reset ();
 		} else {

@@ -21,7 +21,7 @@ public class DetailEscapeDoorQuestController : LayoutController
     /// <summary>
     /// Reset to true after every failed check, because AnswerCheck only ever sets it false.
     /// </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -146,7 +146,7 @@ public class DetailEscapeDoorQuestController : LayoutController
             UserData.SetEscapeDoorQuestAnswer(i, 0);
             roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite4.GetSprite("DetailEscapeDooeQuest_Panel" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
     private void SetImage()
     {
@@ -197,7 +197,7 @@ public class DetailEscapeDoorQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -205,9 +205,9 @@ public class DetailEscapeDoorQuestController : LayoutController
     }
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
-            isEpual = true;
+            isEqual = true;
         }
         else
         {

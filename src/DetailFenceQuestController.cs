@@ -23,7 +23,7 @@ public class DetailFenceQuestController : LayoutController
     /// <summary> 正解 </summary>
     private int[] correctAnswer = { 0, 2, 1, 2, 2, 1, 1 };
     /// <summary> 正誤 </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -75,7 +75,7 @@ public class DetailFenceQuestController : LayoutController
     {
         answer = new int[7];
         buttonCount = 0;
-        isEpual = true;
+        isEqual = true;
     }
 
     /// <summary>
@@ -120,7 +120,7 @@ public class DetailFenceQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -133,7 +133,7 @@ public class DetailFenceQuestController : LayoutController
     /// </summary>
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
             // A wrong sequence resets silently with no message, and input starts again from the
             // first press.

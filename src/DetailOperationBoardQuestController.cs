@@ -15,7 +15,7 @@ public class DetailOperationBoardQuestController : LayoutController
     /// </summary>
     private bool[] answer = new bool[10];
     private bool[] correctAnswer = new bool[] { false,true,false,true,true,true,true,true,false,true };
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -63,7 +63,7 @@ public class DetailOperationBoardQuestController : LayoutController
             UserData.SetOperationBoardQuestAnswer(i, answer[i]);
             roomGO["Button" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite4.GetSprite("DetailOperationBoardQuest_Button");
         }
-        isEpual = true;
+        isEqual = true;
     }
     private void SetImage()
     {
@@ -119,14 +119,14 @@ public class DetailOperationBoardQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual)
+        if (!isEqual)
         {
-            isEpual = true;
+            isEqual = true;
         }
         else
         {

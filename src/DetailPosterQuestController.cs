@@ -23,7 +23,7 @@ public class DetailPosterQuestController : LayoutController
 	/// <summary>
 	/// Starts true. Only a wrong check sets it false, and Reset sets it back to true.
 	/// </summary>
-	bool isEpual = true;
+	bool isEqual = true;
 
 	public override IEnumerator OnActiveLayout()
 	{
@@ -95,7 +95,7 @@ public class DetailPosterQuestController : LayoutController
 			UserData.SetPosterQuestAnswer(i, 0);
 			roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailPosterQuest_Number" + answer[i]);
 		}
-		isEpual = true;
+		isEqual = true;
 	}
 
 	/// <summary>
@@ -145,7 +145,7 @@ public class DetailPosterQuestController : LayoutController
 			// Stops at the first mismatch.
 			if (!correctAnswer[i].Equals(answer[i]))
 			{
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
@@ -157,7 +157,7 @@ public class DetailPosterQuestController : LayoutController
 	/// </summary>
 	void AnswerJudge()
 	{
-		if (!isEpual)
+		if (!isEqual)
 		{
 			gameManager.ShowTapText("QuestFailure");
 			// A failed answer clears all panels and their saved values.

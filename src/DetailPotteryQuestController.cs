@@ -43,7 +43,7 @@ public class DetailPotteryQuestController : LayoutController {
 	};
 
 	//判定
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	//--------------------------------------------------
 
@@ -131,7 +131,7 @@ public class DetailPotteryQuestController : LayoutController {
 		if (selectPottery) {
 			selectPotteryTF.localPosition = new Vector3 (selectPotteryTF.localPosition.x, selectPotteryNumber <= 4 ? 97 : -205, selectPotteryTF.localPosition.z);
 			selectPottery = false;
-			isEpual = true;
+			isEqual = true;
 		}
 	}
 	
@@ -197,15 +197,15 @@ public class DetailPotteryQuestController : LayoutController {
 		// Starts at 1 so the placeholder slot 0 is skipped.
 		for (int i = 1; i <= answer.Length-1; i++) {
 			if (!correctAnswer [i].Equals (answer [i])) {
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
 
-		if (!isEpual) {
+		if (!isEqual) {
 			// The flag is reset here because every swap checks again and there is no failure
 			// message.
-			isEpual = true;
+			isEqual = true;
 			return;
 		} else {
 			UserData.SetFlag("PotteryQuestClear", true);

@@ -36,7 +36,7 @@ public class DetailRackQuestController : LayoutController {
 	};
 
 	//色の判定
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	//--------------------------------------------------
 
@@ -149,7 +149,7 @@ public class DetailRackQuestController : LayoutController {
 
 		buttonColor = "Red";
 
-		// ChangeColor also clears answer and the isEpual flag, so the work after this call repeats
+		// ChangeColor also clears answer and the isEqual flag, so the work after this call repeats
 		// it.
 		ChangeColor (buttonColor);
 
@@ -160,7 +160,7 @@ public class DetailRackQuestController : LayoutController {
 			roomGO["Button" + buttonColor + i].GetComponent<SpriteRenderer>().sprite = 	GameManager.atlasSprite2.GetSprite("DetailRackQuest_Button" + buttonColor);
 
 		}
-		isEpual = true;
+		isEqual = true;
 	}
 
 
@@ -215,7 +215,7 @@ public class DetailRackQuestController : LayoutController {
 			roomGO["Button" + color + i].GetComponent<SpriteRenderer>().sprite = 	GameManager.atlasSprite2.GetSprite("DetailRackQuest_Button" + color);
 
 		}
-		isEpual = true;
+		isEqual = true;
 	}
 
 	//赤の正解判定
@@ -226,12 +226,12 @@ public class DetailRackQuestController : LayoutController {
 			// For example, red needs exactly buttons 1, 3 and 7 pressed. A correct button plus any
 			// extra press still fails.
 			if (!correctAnswerRed[i].Equals (answer[i])) {
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
 
-		if (!isEpual) {
+		if (!isEqual) {
 			gameManager.ShowTapText ("QuestFailure");
 			// A failure at any stage goes back to red, not to the current colour.
 			Reset ();
@@ -249,12 +249,12 @@ public class DetailRackQuestController : LayoutController {
 
 		for (int i = 0; i <= answer.Length - 1; i++) {
 			if (!correctAnswerGreen[i].Equals (answer[i])) {
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
 
-		if (!isEpual) {
+		if (!isEqual) {
 			gameManager.ShowTapText ("QuestFailure");
 			Reset ();
 			return;
@@ -271,12 +271,12 @@ public class DetailRackQuestController : LayoutController {
 
 		for (int i = 0; i <= answer.Length - 1; i++) {
 			if (!correctAnswerYellow[i].Equals (answer[i])) {
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
 
-		if (!isEpual) {
+		if (!isEqual) {
 			gameManager.ShowTapText ("QuestFailure");
 			Reset ();
 			return;

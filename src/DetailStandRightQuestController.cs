@@ -19,7 +19,7 @@ public class DetailStandRightQuestController : LayoutController {
 	/// <summary>
 	/// Starts true and is set false by a failed check; only Reset sets it back to true.
 	/// </summary>
-	private bool isEpual = true;
+	private bool isEqual = true;
 	
 	public override IEnumerator OnActiveLayout() {
 		// 変数の初期化
@@ -77,7 +77,7 @@ public class DetailStandRightQuestController : LayoutController {
 			}
 		}
 
-		isEpual = true;
+		isEqual = true;
 	}
 
 	private void HidePanel(int buttonNumber) {
@@ -124,7 +124,7 @@ public class DetailStandRightQuestController : LayoutController {
 		// Compares all six slots, including slot 0.
 		for (int i=0; i<=answer.Length-1; i++) {
 			if (!correctAnswer[i].Equals(answer[i])) {
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
@@ -133,7 +133,7 @@ public class DetailStandRightQuestController : LayoutController {
 	}
 
 	private void AnswerJudge() {
-		if (!isEpual) {
+		if (!isEqual) {
 			gameManager.ShowTapText("QuestFailure");
 			Reset();
 		} else {

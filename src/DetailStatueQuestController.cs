@@ -13,7 +13,7 @@ public class DetailStatueQuestController : LayoutController
     /// </summary>
     private int[] answer = new int[] { 0,1,1,1,1 };
     private int[] correctAnswer = new int[] { 0, 4, 2, 3, 3 };
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -83,7 +83,7 @@ public class DetailStatueQuestController : LayoutController
             UserData.SetStatueQuestAnswer(i, 0);
             roomGO["Eye" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite1.GetSprite("DetailStatue_Eye" + answer[i]);
         }
-        isEpual = true;
+        isEqual = true;
     }
     private void SetImage()
     {
@@ -130,7 +130,7 @@ public class DetailStatueQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
@@ -138,9 +138,9 @@ public class DetailStatueQuestController : LayoutController
     }
     private void AnswerJudge()
     {
-        if (!isEpual)
+        if (!isEqual)
         {
-            isEpual = true;
+            isEqual = true;
         }
         else
         {
