@@ -116,7 +116,7 @@ public class DetailBoxQuestController : LayoutController {
 	//カードキーを獲得
 	public void GetItemCardKey () {
 
-		gameManager.GetItem (12, true);
+		gameManager.GetItem ((int)ItemData.ItemID.CardKey, true);
 		UserData.SetFlag ("GetItemCardKey", true);
 
 		gameManager.ShowTapText ("GetItemCardKey");
@@ -212,7 +212,7 @@ public class DetailBoxQuestController : LayoutController {
 			gameManager.ShowTapText ("QuestClear");
 
 			//マスタキャットのアイテムを失う
-			gameManager.LostItem (10);
+			gameManager.LostItem ((int)ItemData.ItemID.VoiceMachine);
 
 		}
 	}

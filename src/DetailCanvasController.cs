@@ -60,7 +60,7 @@ public class DetailCanvasController : LayoutController {
 	//木炭を獲得
 	public void GetItemCharcoal () {
 
-		gameManager.GetItem (7, true);
+		gameManager.GetItem ((int)ItemData.ItemID.Charcoal, true);
 		UserData.SetFlag ("GetItemCharcoal", true);
 
 		gameManager.ShowTapText ("GetItemCharcoal");

@@ -70,7 +70,7 @@ public class DetailDoorKnobController : LayoutController {
 	private void UseItemCardKey () {
 
 		//アイテム（カードキー）が選択されていなかったら使えない
-		if (UserData.selectedItem != 12) {
+		if (UserData.selectedItem != (int)ItemData.ItemID.CardKey) {
 			gameManager.ShowTapText ("UseItemCardKeyDoorBefore");
 			return;
 		}

@@ -106,7 +106,7 @@ public class DetailDriverController : LayoutController
 		}
 		// Adds item 8 and sets the flag, so ChangeImagesByFlag hides the driver and it cannot be
 		// taken twice.
-		gameManager.GetItem(8, true);
+		gameManager.GetItem((int)ItemData.ItemID.Driver, true);
 		UserData.SetFlag("GetItemDriver", true);
 		gameManager.ShowTapText("GetItemDriver");
 		ChangeImagesByFlag();

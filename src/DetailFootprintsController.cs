@@ -37,7 +37,7 @@ public class DetailFootprintsController : LayoutController
                    () => {
                        // With any other item, or none selected, the tap does nothing, like the
                        // other painting views.
-                       if (UserData.selectedItem == 10)
+                       if (UserData.selectedItem == (int)ItemData.ItemID.VoiceMachine)
                        {
                            gameManager.ShowTapText("UseItemVoiceMachineFootprints");
                        }

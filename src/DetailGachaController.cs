@@ -121,7 +121,7 @@ public class DetailGachaController : LayoutController
     private void UseItemCoin()
     {
         // Only item 1 is accepted; any other selection is ignored with no message.
-        if (UserData.selectedItem != 1)
+        if (UserData.selectedItem != (int)ItemData.ItemID.Coin)
         {
             return;
         }
@@ -180,7 +180,7 @@ public class DetailGachaController : LayoutController
     public void GetItemFigure()
     {
         // Figure is item 2; the shown code does not guard against taking it a second time.
-        gameManager.GetItem(2, true);
+        gameManager.GetItem((int)ItemData.ItemID.Figure, true);
         UserData.SetFlag("GetItemFigure", true);
         gameManager.ShowTapText("GetItemFigure");
         ChangeImagesByFlag();

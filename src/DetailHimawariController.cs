@@ -41,7 +41,7 @@ public class DetailHimawariController : LayoutController
                    }, false);
         ClickEvent.SetOnClickEvent(roomGO["Picture"],
                    () => {
-                       if (UserData.selectedItem == 10)
+                       if (UserData.selectedItem == (int)ItemData.ItemID.VoiceMachine)
                        {
                            gameManager.ShowTapText("UseItemVoiceMachineHimawari");
                        }

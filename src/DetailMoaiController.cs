@@ -72,7 +72,7 @@ public class DetailMoaiController : LayoutController {
 	}
 
 	private void UseItemScope() {
-		if (UserData.selectedItem != 15) {
+		if (UserData.selectedItem != (int)ItemData.ItemID.Scope) {
 			return;
 		}
 		// Sets full opacity only in this session; nothing is saved, so the hint is not restored by

@@ -44,7 +44,7 @@ public class DetailPictureFlowerController : LayoutController {
 		}, true);
 
 		ClickEvent.SetOnClickEvent(roomGO["Picture"], () => {
-			if (UserData.selectedItem == 10) {
+			if (UserData.selectedItem == (int)ItemData.ItemID.VoiceMachine) {
 				gameManager.ShowTapText("UseItemVoiceMachineFlower");
 			}
 		});

@@ -57,7 +57,7 @@ public class DetailPictureHouseController : LayoutController {
 	}
 
 	private void UseItemDriver() {
-		if (UserData.selectedItem != 8) {
+		if (UserData.selectedItem != (int)ItemData.ItemID.Driver) {
 			return;
 		}
 		
@@ -68,7 +68,7 @@ public class DetailPictureHouseController : LayoutController {
 	}
 
 	public void GetItemGlass() {
-		gameManager.GetItem(14, true);
+		gameManager.GetItem((int)ItemData.ItemID.Glass, true);
 		UserData.SetFlag("GetItemGlass", true);
 
 		gameManager.ShowTapText("GetItemGlass");

@@ -36,7 +36,7 @@ public class DetailPictureSonOfManController : LayoutController
         ClickEvent.SetOnClickEvent(roomGO["Picture"],
                    () => {
                        // With any other item, or none selected, the tap does nothing.
-                       if (UserData.selectedItem == 10)
+                       if (UserData.selectedItem == (int)ItemData.ItemID.VoiceMachine)
                        {
                            gameManager.ShowTapText("UseItemVoiceMachineSonOfMan");
                        }

@@ -141,7 +141,7 @@ public class DetailStandRightQuestController : LayoutController {
 			gameManager.ShowTapText("QuestClear");
 
 			// Solving removes item 10.
-			gameManager.LostItem(10);
+			gameManager.LostItem((int)ItemData.ItemID.VoiceMachine);
 		}
 	}
 }

@@ -40,7 +40,7 @@ public class DetailTribeCatController : LayoutController {
 			
 			// Item 10 gives the same line for both cat images; any other selection gives a line
 			// that depends on the image.
-			if(UserData.selectedItem != 10){
+			if(UserData.selectedItem != (int)ItemData.ItemID.VoiceMachine){
 				gameManager.ShowTapText("UseItemJerkyBefore");
 			}else{
 				gameManager.ShowTapText("UseItemVoiceMachineTribeCat");
@@ -50,7 +50,7 @@ public class DetailTribeCatController : LayoutController {
 		
 		ClickEvent.SetOnClickEvent (roomGO["Cat2"], () => {
 			
-			if(UserData.selectedItem != 10){
+			if(UserData.selectedItem != (int)ItemData.ItemID.VoiceMachine){
 				gameManager.ShowTapText("UseItemJerkyAfter");
 			}else{
 				gameManager.ShowTapText("UseItemVoiceMachineTribeCat");

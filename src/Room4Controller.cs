@@ -106,7 +106,7 @@ public class Room4Controller : LayoutController
     private void UseItemRoomKey()
     {
         // Item 5 is the room key; any other selection shows a hint and the door stays locked.
-        if (UserData.selectedItem != 5)
+        if (UserData.selectedItem != (int)ItemData.ItemID.RoomKey)
         {
             gameManager.ShowTapText("UseItemRoomKeyBefore");
             return;
@@ -127,7 +127,7 @@ public class Room4Controller : LayoutController
     private void UseItemManga()
     {
         // Item 9 is required here; any other selection shows a hint.
-        if (UserData.selectedItem != 9)
+        if (UserData.selectedItem != (int)ItemData.ItemID.Manga)
         {
             gameManager.ShowTapText("UseItemMangaBefore");
             return;
@@ -147,7 +147,7 @@ public class Room4Controller : LayoutController
     public void GetItemVoiceMachine()
     {
         // Item 10 is the item the painting close-ups check for before showing their messages.
-        gameManager.GetItem(10, true);
+        gameManager.GetItem((int)ItemData.ItemID.VoiceMachine, true);
         UserData.SetFlag("GetItemVoiceMachine", true);
         ChangeImagesByFlag();
     }
