@@ -57,9 +57,7 @@ public class URL
     public static string GetTwitterURL()
     {
 
-        string url = "https://twitter.com/pelvobex_22?lang=ja";
-
-        return url;
+        return "https://twitter.com/pelvobex_22?lang=ja";
     }
 
     /// <summary>
@@ -284,7 +282,6 @@ public class URL
     /// </summary>
     public static string PrivacyPolicyURL()
     {
-        string url = "http://developer-site.example/privacy.html";
-        return url;
+        return "http://developer-site.example/privacy.html";
     }
 }
