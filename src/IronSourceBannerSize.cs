@@ -8,7 +8,7 @@ using UnityEngine;
 public enum IronSourceBannerSize {
    /** 
   * 320x50, the standard size for phones.
-  * However startbe is recommended to use SMART unit for phones since smaller pixels 
+  * However it is recommended to use SMART unit for phones since smaller pixels 
   * will be cheaper for advertisers.
   * <br> This banner size is supported only for phones.
   */

@@ -132,8 +132,7 @@ public class Room5Controller : LayoutController {
 			return;
 		}
 
-		// The false argument here and true elsewhere is passed to the UseItem overload shown; its
-		// meaning is not visible in this code.
+		// false: the jerky leaves the bag.
 		gameManager.UseItem (false);
 		UserData.SetFlag ("UseItemJerky", true);
 		Sound.PlaySE("suthiru", 1);

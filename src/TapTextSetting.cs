@@ -27,7 +27,7 @@ public class TapTextSetting : MonoBehaviour
     public TapTextSetting()
     {
         this.tapTextSetting = new Dictionary<string, TapTextSettingBase>();
-        // 考考
+        // 共通
         this.tapTextSetting.Add("QuestClear",new TapTextSettingBase{roomNumber = 0,text = "正解にゃ",iconImage= string.Empty, se ="answer", continuation = false});
         this.tapTextSetting.Add("QuestFailure",new TapTextSettingBase{roomNumber = 0,text = "ハズレにゃ",iconImage= string.Empty, se ="hazure", continuation = false});
         // 部屋1
@@ -128,7 +128,7 @@ public class TapTextSetting : MonoBehaviour
 
         // 海外版
         this.tapTextSetting_Overseas = new Dictionary<string, TapTextSettingBase>();
-        // 考考
+        // 共通
         this.tapTextSetting_Overseas.Add("QuestClear",new TapTextSettingBase{roomNumber = 0,text = "Correct!",iconImage= string.Empty, se ="answer", continuation = false});
         this.tapTextSetting_Overseas.Add("QuestFailure",new TapTextSettingBase{roomNumber = 0,text = "Miss!!",iconImage= string.Empty, se ="hazure", continuation = false});
         // 部屋1

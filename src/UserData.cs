@@ -150,9 +150,9 @@ public class UserData : MonoBehaviour {
 	/// Only a stored 1 reads as true; any other stored int, such as 2 or -1, reads as false even
 	/// when the default is true.
 	/// </summary>
-	private static bool GetBool(string key, bool defalutValue = false)
+	private static bool GetBool(string key, bool defaultValue = false)
 	{
-		var result = PlayerPrefs.GetInt(key, defalutValue ? 1 : 0);
+		var result = PlayerPrefs.GetInt(key, defaultValue ? 1 : 0);
 		return result == 1;
 	}
 
